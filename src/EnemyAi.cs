@@ -1,0 +1,66 @@
+using UnityEngine;
+
+public class EnemyAi : MonoBehaviour {
+	public int Hp = 300;
+	public Rigidbody EnemyFire;
+	public float eShotRate =5.0f;
+	float shotTimer;
+	public float moveSpeed =5.0f;
+	public int damage = 50;
+	public int chanceHit = 4;
+	GameObject target;
+	GameObject goal;
+	// Update is called once per frame
+	void Update () {
+
+		if (Hp<=0) {
+			dieNow();
+		}
+		EnemyMove ();
+		// Fire runs every frame, so the hit roll and damage happen once per frame.
+		fire ();
+	}
+	void OnCollisionEnter(Collision hit){
+		if (hit.gameObject.tag =="Player") {
+			fire ();
+			Debug.Log("Fire on");
+
+		}
+	}
+	//Enemy moves towards the object tagged "Dspawn" and is destroyed when it reaches it.
+	void EnemyMove(){
+		goal = GameObject.FindWithTag("Dspawn");
+		Vector3 targetLocation = goal.transform.position;
+		float distance = moveSpeed * Time.deltaTime;
+		Vector3 source = this.transform.position;
+		transform.position = Vector3.MoveTowards (source, targetLocation, distance);
+		// Exact equality works because MoveTowards lands exactly on the target once within one
+		// step.
+		if(this.transform.position == goal.transform.position){
+			dieNow();
+		}
+
+	}
+	void fire (){
+		// Random.Range on ints excludes the upper bound, so with chanceHit 4 this gives 1..4 and
+		// damages on 3 of 4 calls.
+		int enemycheck = Random.Range(1,chanceHit+1);
+		if(enemycheck !=1){
+			//Instantiate the projectile
+			Rigidbody instantiatedProjectile = Instantiate (EnemyFire, transform.position, transform.rotation) as Rigidbody;
+			// Subtracts damage from the player's hp on every hit roll.
+			target.GetComponent<playerHealth>().hp = target.GetComponent<playerHealth>().hp-damage;
+		}
+		Debug.Log (enemycheck);
+		// shotTimer only counts up and resets after eShotRate seconds; it does not gate firing.
+		shotTimer += Time.deltaTime;
+		Debug.Log (shotTimer);
+		if (shotTimer>eShotRate){
+			shotTimer = 0f;
+		}
+	}
+	//dieNow will destroy the object.
+	void dieNow(){
+		DestroyObject (gameObject);
+	}
+}
