@@ -42,6 +42,7 @@ public class EnemyAi : MonoBehaviour {
 
 	}
 	void fire (){
+		target = GameObject.FindWithTag("Player");
 		// Random.Range on ints excludes the upper bound, so with chanceHit 4 this gives 1..4 and
 		// damages on 3 of 4 calls.
 		int enemycheck = Random.Range(1,chanceHit+1);

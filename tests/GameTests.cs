@@ -19,6 +19,16 @@ public class GameTests {
 
 	static playerHealth Player() => new GameObject { tag = "Player" }.AddComponent<playerHealth>();
 
+	static EnemyAi Enemy() {
+		new GameObject { tag = "Dspawn" }.transform.position = new Vector3(0, 0, 1000);
+		GameObject shot = new GameObject();
+		Engine.scene.Remove(shot);
+		EnemyAi enemy = new GameObject().AddComponent<EnemyAi>();
+		enemy.EnemyFire = shot.AddComponent<Rigidbody>();
+		enemy.chanceHit = 1 << 30;
+		return enemy;
+	}
+
 	static Light Lamp() {
 		DarkenLight lamp = new GameObject().AddComponent<DarkenLight>();
 		return lamp.myLight = lamp.gameObject.AddComponent<Light>();
@@ -53,6 +63,29 @@ public class GameTests {
 		enemy.Hp = 0;
 		Run(1);
 		Assert.Single(Engine.scene);
+	}
+
+	[Fact]
+	public void EnemyShootsThePlayer() {
+		playerHealth player = Player();
+		Enemy();
+		Run(4);
+		Assert.Equal(300, player.hp);
+		Assert.Equal(7, Engine.scene.Count);
+	}
+
+	[Fact]
+	public void EnemyFiresOnTouchingOnlyThePlayerAndNeverOnARollOfOne() {
+		playerHealth player = Player();
+		EnemyAi enemy = Enemy();
+		enemy.gameObject.SendMessage("OnCollisionEnter", new Collision { gameObject = enemy.gameObject });
+		Assert.Equal(500, player.hp);
+		enemy.gameObject.SendMessage("OnCollisionEnter", new Collision { gameObject = player.gameObject });
+		Assert.Equal(450, player.hp);
+		enemy.chanceHit = 1;
+		Run(5);
+		Assert.Equal(450, player.hp);
+		Assert.Equal(4, Engine.scene.Count);
 	}
 
 	[Fact]
