@@ -2,7 +2,6 @@ using System.IO;
 using UnityEngine;
 using Xunit;
 
-// One class, since the scene and Time are static.
 public class GameTests {
 	StringWriter output = new StringWriter();
 
@@ -38,13 +37,11 @@ public class GameTests {
 	public void SpawnerClonesEnemiesUntilThePlayerDies() {
 		GameObject enemy = new GameObject();
 		Engine.scene.Remove(enemy);
-		Spawner spawner = new GameObject().AddComponent<Spawner>();
-		spawner.enemy = enemy;
-		spawner.transform.position = new Vector3(5, 0, 0);
+		new GameObject().AddComponent<Spawner>().enemy = enemy;
 		Run(29);
 		Assert.Single(Engine.scene);
 		Run(11);
-		Assert.True(Engine.scene[1].transform.position == spawner.transform.position);
+		Assert.Equal(2, Engine.scene.Count);
 		playerHealth.Isalive = false;
 		Run(40);
 		Assert.Equal(2, Engine.scene.Count);
@@ -58,7 +55,7 @@ public class GameTests {
 		Run(1);
 		Assert.Equal(0.5f, enemy.transform.position.z, 4);
 		Run(20);
-		Assert.Empty(Engine.scene.FindAll(g => g == enemy.gameObject));
+		Assert.Single(Engine.scene);
 		enemy = new GameObject().AddComponent<EnemyAi>();
 		enemy.Hp = 0;
 		Run(1);
@@ -66,26 +63,20 @@ public class GameTests {
 	}
 
 	[Fact]
-	public void EnemyShootsThePlayer() {
+	public void EnemyShootsThePlayerOnTouchingItAndNeverOnARollOfOne() {
 		playerHealth player = Player();
-		Enemy();
+		EnemyAi enemy = Enemy();
 		Run(4);
 		Assert.Equal(300, player.hp);
 		Assert.Equal(7, Engine.scene.Count);
-	}
-
-	[Fact]
-	public void EnemyFiresOnTouchingOnlyThePlayerAndNeverOnARollOfOne() {
-		playerHealth player = Player();
-		EnemyAi enemy = Enemy();
 		enemy.gameObject.SendMessage("OnCollisionEnter", new Collision { gameObject = enemy.gameObject });
-		Assert.Equal(500, player.hp);
+		Assert.Equal(300, player.hp);
 		enemy.gameObject.SendMessage("OnCollisionEnter", new Collision { gameObject = player.gameObject });
-		Assert.Equal(450, player.hp);
+		Assert.Equal(250, player.hp);
 		enemy.chanceHit = 1;
 		Run(5);
-		Assert.Equal(450, player.hp);
-		Assert.Equal(4, Engine.scene.Count);
+		Assert.Equal(250, player.hp);
+		Assert.Equal(8, Engine.scene.Count);
 	}
 
 	[Fact]

@@ -1,4 +1,4 @@
-// A plain stand-in for the Unity engine: what src/ calls, and what the start and tests need to build a scene and run frames.
+// A plain stand-in for the Unity engine: what src/, the start and the tests call.
 using System.Collections.Generic;
 using System.Reflection;
 
@@ -20,9 +20,9 @@ namespace UnityEngine {
 	}
 
 	public class GameObject : Object {
-		public string tag = "Untagged";
-		public Transform transform = new Transform();
-		internal List<Component> components = new List<Component>();
+		public string tag;
+		public Transform transform = new();
+		internal List<Component> components = new();
 		internal bool started;
 		public GameObject() { Engine.scene.Add(this); }
 		public T AddComponent<T>() where T : Component, new() {
@@ -32,7 +32,6 @@ namespace UnityEngine {
 		}
 		public T GetComponent<T>() where T : Component => (T)components.Find(c => c is T);
 		public static GameObject FindWithTag(string tag) => Engine.scene.Find(g => g.tag == tag);
-		// Calls the method of that name, private ones too, on each component while the object is in the scene.
 		public void SendMessage(string methodName, object value = null) {
 			foreach (Component c in components.ToArray()) {
 				MethodInfo m = c.GetType().GetMethod(methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
@@ -43,9 +42,8 @@ namespace UnityEngine {
 		}
 	}
 
-	// The engine's frame: Start once, then Update and OnGUI on every object in the scene.
 	public static class Engine {
-		public static List<GameObject> scene = new List<GameObject>();
+		public static List<GameObject> scene = new();
 		public static void Frame(float seconds) {
 			Time.deltaTime = seconds * Time.timeScale;
 			GameObject[] all = scene.ToArray();
@@ -60,14 +58,13 @@ namespace UnityEngine {
 	public class Component : Object {
 		public GameObject gameObject;
 		public Transform transform => gameObject.transform;
-		public Light light => GetComponent<Light>();
-		public Renderer renderer => GetComponent<Renderer>();
-		public T GetComponent<T>() where T : Component => gameObject.GetComponent<T>();
+		public Light light => gameObject.GetComponent<Light>();
+		public Renderer renderer => gameObject.GetComponent<Renderer>();
 	}
 	public class MonoBehaviour : Component { }
 	public class Rigidbody : Component { }
 	public class Light : Component { public float intensity = 1; }
-	public class Renderer : Component { public Material material = new Material(); }
+	public class Renderer : Component { public Material material = new(); }
 	public class Material : Object { public Texture mainTexture; }
 	public class Texture : Object { public int width, height; }
 	public class Texture2D : Texture { }
@@ -99,16 +96,16 @@ namespace UnityEngine {
 
 	public class Time { public static float deltaTime, timeScale = 1; }
 	public class Random {
-		static System.Random random = new System.Random();
+		static System.Random random = new();
 		public static int Range(int min, int max) => random.Next(min, max);
 	}
 	public class Debug {
 		public static void Log(object message) => System.Console.WriteLine(message);
 	}
-	public enum KeyCode { Escape = 27 }
+	public enum KeyCode { Escape }
 	public class Input {
 		public static Vector3 mousePosition;
-		public static List<KeyCode> keysDown = new List<KeyCode>();
+		public static List<KeyCode> keysDown = new();
 		public static bool GetKeyDown(KeyCode key) => keysDown.Contains(key);
 	}
 	public class Screen {
