@@ -48,7 +48,7 @@ public class EnemyAi : MonoBehaviour {
 		int enemycheck = Random.Range(1,chanceHit+1);
 		if(enemycheck !=1){
 			//Instantiate the projectile
-			Rigidbody instantiatedProjectile = Instantiate (EnemyFire, transform.position, transform.rotation) as Rigidbody;
+			Instantiate (EnemyFire, transform.position, transform.rotation);
 			// Subtracts damage from the player's hp on every hit roll.
 			target.GetComponent<playerHealth>().hp = target.GetComponent<playerHealth>().hp-damage;
 		}

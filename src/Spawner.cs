@@ -16,7 +16,7 @@ public class Spawner : MonoBehaviour {
 			
 			if (spawntimer>newSpawnRate){ 
 				Debug.Log("spawning");
-				Rigidbody instantiatedProjectile = Instantiate (enemy, transform.position, transform.rotation) as Rigidbody; 
+				Instantiate (enemy, transform.position, transform.rotation);
 				spawntimer = 0f;
 				}
 		// The timer grows only while the player lives, so the first spawn comes after newSpawnRate
