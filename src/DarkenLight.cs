@@ -16,6 +16,6 @@ public class DarkenLight : MonoBehaviour {
 	{
 		// Scaled by Time.deltaTime, so intensity drops by fadeSpeed per second with no lower bound
 		// checked here.
-		myLight.light.intensity -= amount * Time.deltaTime;
+		myLight.intensity -= amount * Time.deltaTime;
 	}
 }

@@ -58,7 +58,6 @@ namespace UnityEngine {
 	public class Component : Object {
 		public GameObject gameObject;
 		public Transform transform => gameObject.transform;
-		public Light light => gameObject.GetComponent<Light>();
 		public Renderer renderer => gameObject.GetComponent<Renderer>();
 	}
 	public class MonoBehaviour : Component { }
