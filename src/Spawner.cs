@@ -4,7 +4,7 @@ public class Spawner : MonoBehaviour {
 	public GameObject enemy;
 	public float newSpawnRate = 3f;   //Seconds (Timer code is based on Time.deltatime (seconds), so don't change this  
 	float spawntimer; 
-	bool gaemeon; 		//Is the game currently running?
+	bool gameOn; 		//Is the game currently running?
 
 	void Start () {
 

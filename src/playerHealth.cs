@@ -14,11 +14,11 @@ public class playerHealth : MonoBehaviour {
 
 		if(hp>0){
 			
-			Vector3 playarpos = this.transform.position;
+			Vector3 playerPos = this.transform.position;
 			// Whenever the player is off y zero, x is forced to zero.
-			if (playarpos.y != 0.0f) {
-				playarpos.x = 0.0f;
-				transform.position = playarpos;
+			if (playerPos.y != 0.0f) {
+				playerPos.x = 0.0f;
+				transform.position = playerPos;
 		}
 		
 }
