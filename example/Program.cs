@@ -4,7 +4,7 @@ using UnityEngine;
 class Program {
 	static void Main() {
 		playerHealth player = new GameObject { tag = "Player" }.AddComponent<playerHealth>();
-		new GameObject { tag = "Dspawn" }.transform.position = new Vector3(-20, 0, 0);
+		new GameObject { tag = "Dspawn" }.transform.position = new Vector3(-40, 0, 0);
 		GameObject shot = new GameObject(), enemy = new GameObject(), screen = new GameObject(), camera = new GameObject();
 		Engine.scene.Remove(shot);
 		Engine.scene.Remove(enemy);

@@ -17,7 +17,7 @@ public class EnemyAi : MonoBehaviour {
 			dieNow();
 		}
 		EnemyMove ();
-		// Fire runs every frame, so the hit roll and damage happen once per frame.
+		// Fire runs every frame, but shoots only once shotTimer passes eShotRate.
 		fire ();
 	}
 	void OnCollisionEnter(Collision hit){
@@ -44,17 +44,16 @@ public class EnemyAi : MonoBehaviour {
 	void fire (){
 		target = GameObject.FindWithTag("Player");
 		// Random.Range on ints excludes the upper bound, so with chanceHit 4 this gives 1..4 and
-		// damages on 3 of 4 calls.
+		// hits on 3 of 4 rolls.
 		int enemycheck = Random.Range(1,chanceHit+1);
-		if(enemycheck !=1){
+		shotTimer += Time.deltaTime;
+		if(enemycheck !=1 && shotTimer>eShotRate && target != null){
 			//Instantiate the projectile
 			Instantiate (EnemyFire, transform.position, transform.rotation);
-			// Subtracts damage from the player's hp on every hit roll.
+			// Subtracts damage from the player's hp.
 			target.GetComponent<playerHealth>().hp = target.GetComponent<playerHealth>().hp-damage;
 		}
 		Debug.Log (enemycheck);
-		// shotTimer only counts up and resets after eShotRate seconds; it does not gate firing.
-		shotTimer += Time.deltaTime;
 		Debug.Log (shotTimer);
 		if (shotTimer>eShotRate){
 			shotTimer = 0f;

@@ -12,9 +12,9 @@ public class Trailmove : MonoBehaviour {
 	public float timestillalive;
 	
 	void Update () {        
-		// Looked up every frame; if no object is tagged Player, target is null and the next access
-		// throws.
+		// Looked up every frame; once no object is tagged Player, the trail is destroyed.
 		target = GameObject.FindWithTag("Player");
+		if (target == null) { DestroyObject(this.gameObject); return; }
 			distance = Blastspeed * Time.deltaTime;
 		    targetLoc = target.transform.position;
 			source = this.transform.position;

@@ -66,17 +66,21 @@ public class GameTests {
 	public void EnemyShootsThePlayerOnTouchingItAndNeverOnARollOfOne() {
 		playerHealth player = Player();
 		EnemyAi enemy = Enemy();
-		Run(4);
-		Assert.Equal(300, player.hp);
-		Assert.Equal(7, Engine.scene.Count);
+		enemy.eShotRate = 0.45f;
+		Run(9);
+		Assert.Equal(450, player.hp);
+		Assert.Equal(4, Engine.scene.Count);
 		enemy.gameObject.SendMessage("OnCollisionEnter", new Collision { gameObject = enemy.gameObject });
-		Assert.Equal(300, player.hp);
+		Assert.Equal(450, player.hp);
 		enemy.gameObject.SendMessage("OnCollisionEnter", new Collision { gameObject = player.gameObject });
-		Assert.Equal(250, player.hp);
+		Assert.Equal(400, player.hp);
 		enemy.chanceHit = 1;
 		Run(5);
-		Assert.Equal(250, player.hp);
-		Assert.Equal(8, Engine.scene.Count);
+		Assert.Equal(400, player.hp);
+		Engine.scene.Remove(player.gameObject);
+		enemy.chanceHit = 9;
+		Run(10);
+		Assert.Equal(4, Engine.scene.Count);
 	}
 
 	[Fact]
@@ -93,6 +97,10 @@ public class GameTests {
 		Assert.True(shot.transform.position == player.transform.position);
 		Run(3);
 		Assert.Single(Engine.scene);
+		new GameObject().AddComponent<Trailmove>();
+		Engine.scene.Remove(player);
+		Run(1);
+		Assert.Empty(Engine.scene);
 	}
 
 	[Fact]
